@@ -22,9 +22,10 @@ public class MainMenu_ZombieController : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // A complete path with no remaining distance means the zombie has reached its target.
+        // A complete path, no longer pending, with no remaining distance means the zombie has
+        // reached its target.
         if (navMeshAgent != null && navMeshAgent.pathStatus == NavMeshPathStatus.PathComplete &&
-            navMeshAgent.remainingDistance <= 0)
+            !navMeshAgent.pathPending && navMeshAgent.remainingDistance <= 0)
         {
             // On arrival play idle and start the wait; after timeInter seconds (0 to 10) pick a
             // new spot.

@@ -105,6 +105,7 @@ public class JobTests
         Animation animation = new GameObject().AddComponent<Animation>();
         animation.transform.parent = zombie.transform;
 
+        // The frame in which the path is asked for it is still pending: no arrival yet.
         Engine.Frame();
         Vector3 target = agent.destination;
         Assert.Equal("walk", animation.playing);

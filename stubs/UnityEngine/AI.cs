@@ -1,5 +1,7 @@
 // Stand-in for the Unity engine's navigation: no navmesh, the agent walks straight to its
-// destination. Only the members that src/ and stubs/ call. Not the engine.
+// destination. As in the engine, a path asked for is pending for the rest of that frame and
+// remainingDistance keeps its old value until the path is ready. Only the members that src/ and
+// stubs/ call. Not the engine.
 namespace UnityEngine.AI
 {
     public enum NavMeshPathStatus
@@ -17,6 +19,10 @@ namespace UnityEngine.AI
 
         public float remainingDistance { get; private set; }
 
+        public bool pathPending { get; private set; }
+
+        float pathAsked;
+
         public NavMeshPathStatus pathStatus
         {
             get { return NavMeshPathStatus.PathComplete; }
@@ -25,12 +31,18 @@ namespace UnityEngine.AI
         public bool SetDestination(Vector3 target)
         {
             destination = target;
-            remainingDistance = Vector3.Distance(transform.position, target);
+            pathPending = true;
+            pathAsked = Time.time;
             return true;
         }
 
         void Update()
         {
+            if (pathPending && Time.time > pathAsked)
+            {
+                pathPending = false;
+                remainingDistance = Vector3.Distance(transform.position, destination);
+            }
             float step = speed * Time.deltaTime;
             if (remainingDistance > step)
             {
