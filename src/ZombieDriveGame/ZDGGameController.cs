@@ -140,7 +140,7 @@ namespace ZombieDriveGame
                         {
                             // The int overload of Random.Range never returns the length itself.
                             int obstacleRandom = Mathf.FloorToInt(Random.Range(0, spawnObstaclesList.Length));
-                            Transform spawnObject = (Transform)Instantiate(spawnObstaclesList[obstacleRandom].spawnObject);
+                            Transform spawnObject = Instantiate(spawnObstaclesList[obstacleRandom].spawnObject);
                             // New objects appear groundRepeatDistance ahead of the player, at a
                             // random x between the street edges.
                             spawnObject.position = new Vector3(Random.Range(-streetEdge, streetEdge), 0, playerObject.transform.position.z + groundRepeatDistance);
@@ -151,7 +151,7 @@ namespace ZombieDriveGame
                         {
                             // Pickups are used in array order, wrapping to the first after the
                             // last.
-                            Transform spawnObject = (Transform)Instantiate(spawnPickups[spawnPickupIndex]);
+                            Transform spawnObject = Instantiate(spawnPickups[spawnPickupIndex]);
                             spawnObject.position = new Vector3(Random.Range(-streetEdge, streetEdge), 0, playerObject.transform.position.z + groundRepeatDistance);
                             spawnPickupIndex += 1;
                             if (spawnPickupIndex > spawnPickups.Length - 1)
