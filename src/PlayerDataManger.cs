@@ -185,7 +185,7 @@ public class PlayerDataManger : MonoBehaviour
         if (string.IsNullOrEmpty(PlayerPrefs.GetString("PlayerDataMangerFirstLoad")))
         {
             // Starting values; level keeps its field default of 1 and exp stays 0.
-            _energy = 5;
+            _energy = maxEnergy;
             _gold = 1600;
             _diamond = 6;
             PlayerPrefs.SetString("PlayerDataMangerFirstLoad", "True");
